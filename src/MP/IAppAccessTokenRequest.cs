@@ -1,0 +1,10 @@
+namespace Sellaro.WechatMP.MP
+{
+    /// <summary>
+    /// For requests that send an access token rather than the app id and secret.
+    /// </summary>
+    public interface IAppAccessTokenRequest
+    {
+        string AccessToken { get; set; }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Xml.Linq;
+using Sellaro.Cryptography;
+using Sellaro.Utility;
+using Sellaro.Xml;
+
+namespace Sellaro.WechatMP.Utility
+{
+    public static class XmlUtility
+    {
+        public static string GetSign(this XElement xml)
+        {
+            return xml.Element("sign")?.Value;
+        }
+
+        /// <summary>
+        /// Signs the element again with the given key and compares the resulting sign element with
+        /// the one read from the input.
+        /// </summary>
+        public static bool VerifySign(this XElement xml, string apiKey, string signType)
+        {
+            var element = xml;
+            return SignAsWeixinPay(element, apiKey, signType).GetSign() == element.GetSign();
+        }
+
+        public static XElement SignAsWeixinPay(this XElement root, string key, string signType = "HMAC-SHA256")
+        {
+            // Only the exact lowercase "md5" selects MD5. Any other value, including null or
+            // "MD5", falls through to HMAC-SHA256.
+            if (signType == "md5")
+                return root.Sign(new WeixinMd5PayXmlSign(key));
+            else
+            {
+                return root.Sign(new WeixinSha256PayXmlSign(key));
+            }
+        }
+    }
+}
