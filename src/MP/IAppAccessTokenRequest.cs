@@ -3,8 +3,8 @@ namespace Sellaro.WechatMP.MP
     /// <summary>
     /// For requests that send an access token rather than the app id and secret.
     /// </summary>
-    public interface IAppAccessTokenRequest
+    public interface IAppAccessTokenRequest : Sellaro.WechatMP.IAppAccessTokenRequest
     {
-        string AccessToken { get; set; }
+        new string AccessToken { get; set; }
     }
 }

@@ -3,8 +3,8 @@ namespace Sellaro.WechatMP.MP
     /// <summary>
     /// AppId comes from the request base class; implementers add only the secret.
     /// </summary>
-    public interface IAppIdSecretRequest
+    public interface IAppIdSecretRequest : Sellaro.WechatMP.IAppIdSecretRequest
     {
-        public string AppSecret { get; set; }
+        public new string AppSecret { get; set; }
     }
 }

@@ -24,9 +24,9 @@ namespace Sellaro.WechatMP.Utility
 
         public static XElement SignAsWeixinPay(this XElement root, string key, string signType = "HMAC-SHA256")
         {
-            // Only the exact lowercase "md5" selects MD5. Any other value, including null or
-            // "MD5", falls through to HMAC-SHA256.
-            if (signType == "md5")
+            // "md5" in any case, such as WeChat Pay's "MD5", selects MD5. Any other value,
+            // including null, falls through to HMAC-SHA256.
+            if (string.Equals(signType, "md5", System.StringComparison.OrdinalIgnoreCase))
                 return root.Sign(new WeixinMd5PayXmlSign(key));
             else
             {

@@ -30,9 +30,9 @@ namespace Sellaro.WechatMP.MP.Messages
             xml.Add(new XElement("MsgType", _messageType));
             xml.Add(new XElement("ToUserName", ToUserName));
             xml.Add(new XElement("FromUserName", FromUserName));
-            // Seconds since the Unix epoch, with no time-zone conversion. TotalSeconds keeps
-            // fractions, so 90.5 seconds past the epoch is written as 90.5.
-            xml.Add(new XElement("CreateTime", (CreateTime - new DateTime(1970, 1, 1)).TotalSeconds));
+            // Whole seconds since the Unix epoch, with no time-zone conversion; fractions are
+            // dropped, so 90.5 seconds past the epoch is written as 90.
+            xml.Add(new XElement("CreateTime", (long)(CreateTime - new DateTime(1970, 1, 1)).TotalSeconds));
             // Subclass children are appended after the common header elements.
             foreach (var item in CreateXmlChildren())
             {
