@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml.Linq;
+using Sellaro.Utility;
 using Sellaro.Xml;
 
 namespace Sellaro.Cryptography
@@ -21,7 +22,7 @@ namespace Sellaro.Cryptography
             Key = key;
         }
 
-        protected abstract byte[] Hash(byte[] text);
+        protected abstract byte[] Hash(string text);
 
         public string ComputeSign(XElement xml)
         {
@@ -30,7 +31,7 @@ namespace Sellaro.Cryptography
                 .OrderBy(e => e.Name.LocalName, StringComparer.Ordinal)
                 .Select(e => e.Name.LocalName + "=" + e.Value);
             var text = string.Join("&", fields) + "&key=" + Key;
-            return Convert.ToHexString(Hash(Encoding.UTF8.GetBytes(text)));
+            return Convert.ToHexString(Hash(text));
         }
     }
 
@@ -40,7 +41,7 @@ namespace Sellaro.Cryptography
         {
         }
 
-        protected override byte[] Hash(byte[] text) => MD5.HashData(text);
+        protected override byte[] Hash(string text) => MD5.HashData(Encoding.UTF8.GetBytes(text));
     }
 
     public class WeixinSha256PayXmlSign : WeixinPayXmlSign
@@ -49,6 +50,6 @@ namespace Sellaro.Cryptography
         {
         }
 
-        protected override byte[] Hash(byte[] text) => HMACSHA256.HashData(Encoding.UTF8.GetBytes(Key), text);
+        protected override byte[] Hash(string text) => StringUtility.HmacSha256(text, Key);
     }
 }
