@@ -1,4 +1,5 @@
 using System.Text;
+using System.Threading.Tasks;
 using Sellaro.WechatMP.Miniprgram;
 using Sellaro.WechatMP.MP;
 using Xunit;
@@ -23,11 +24,11 @@ namespace Sellaro.WechatMP.Tests
         }
 
         [Fact]
-        public void UrlLinkBodyLeavesOutUnsetFieldsAndTheToken()
+        public async Task UrlLinkBodyLeavesOutUnsetFieldsAndTheToken()
         {
             var request = new WxaGenerateUrllinkRequest { Path = "pages/index", Query = "a=1", AccessToken = "TOKEN" };
 
-            Assert.Equal("{\"path\":\"pages/index\",\"query\":\"a=1\"}", Encoding.UTF8.GetString(request.CreateContent().ReadAsByteArrayAsync().Result));
+            Assert.Equal("{\"path\":\"pages/index\",\"query\":\"a=1\"}", Encoding.UTF8.GetString(await request.CreateContent().ReadAsByteArrayAsync()));
             Assert.Equal("/wxa/generate_urllink?access_token=TOKEN", request.GetUri());
         }
     }
