@@ -15,7 +15,7 @@ namespace Sellaro.WechatMP.Utility
         /// </summary>
         public static object SignMiniProgPay(string appId, string prepayId, string payKey)
         {
-            var timeStamp = DateTime.Now.ToFileTime();
+            var timeStamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             var nonceStr = Guid.NewGuid().ToString("N");
 
             // Fields appear in ascending name order with the key appended last. Renaming or

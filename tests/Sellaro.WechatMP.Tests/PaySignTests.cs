@@ -27,6 +27,7 @@ namespace Sellaro.WechatMP.Tests
             Assert.Equal("wx1", (string)pay["appId"]);
             Assert.Equal("prepay_id=PREPAY", (string)pay["package"]);
             Assert.Equal(expected, (string)pay["paySign"]);
+            Assert.InRange((long)pay["timeStamp"], DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 60, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
         }
 
         [Fact]

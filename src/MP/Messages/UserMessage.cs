@@ -52,12 +52,17 @@ namespace Sellaro.WechatMP.MP.Messages
 
         /// <summary>
         /// Common fields are read first, then the subclass reads its own fields from the same
-        /// element.
+        /// element. CreateTime keeps its default when the element has none.
         /// </summary>
         public void FromXml(XElement element)
         {
             ToUserName = (string)element.Element("ToUserName");
             FromUserName = (string)element.Element("FromUserName");
+            var createTime = (long?)element.Element("CreateTime");
+            if (createTime.HasValue)
+            {
+                CreateTime = new DateTime(1970, 1, 1).AddSeconds(createTime.Value);
+            }
             ConvertFromXml(element);
         }
     }
