@@ -12,7 +12,7 @@ namespace Sellaro.WechatMP.Common
         public override string GetUri()
         {
             // The appid and secret are concatenated into the query without escaping.
-            return $"/cgi-bin/token?grant_type=client_credential&appid=" + AppId + "&secret=" + AppSecret;
+            return "/cgi-bin/token?grant_type=client_credential&appid=" + AppId + "&secret=" + AppSecret;
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Sellaro.WechatMP.MP
         public override string GetUri()
         {
             // The type is fixed to jsapi. The token is concatenated without escaping.
-            return $"/cgi-bin/ticket/getticket?access_token=" + AccessToken + "&type=jsapi";
+            return "/cgi-bin/ticket/getticket?access_token=" + AccessToken + "&type=jsapi";
         }
     }
 }

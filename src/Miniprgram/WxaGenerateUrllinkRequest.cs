@@ -17,7 +17,7 @@ namespace Sellaro.WechatMP.Miniprgram
 
         public override string GetUri()
         {
-            return $"/wxa/generate_urllink?access_token=" + AccessToken;
+            return "/wxa/generate_urllink?access_token=" + AccessToken;
         }
 
         /// <summary>

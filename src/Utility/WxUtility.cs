@@ -28,7 +28,7 @@ namespace Sellaro.WechatMP.Utility
             {
                 appId,
                 nonceStr,
-                package = $"prepay_id=" + prepayId,
+                package = "prepay_id=" + prepayId,
                 signType = "HMAC-SHA256",
                 timeStamp = timeStamp.ToString(),
                 paySign = ByteArrayHelper.ToHexString(signValue).ToUpper()

@@ -115,7 +115,7 @@ namespace Sellaro.WechatMP.MP.Menu
                     return WeixinMenuScanCodePush.Create(jToken);
                 // Unknown types fail the whole parse rather than being skipped.
                 default:
-                    throw new ArgumentOutOfRangeException(nameof(type), type, $"bad type of weixinmenu");
+                    throw new ArgumentOutOfRangeException(nameof(type), type, "bad type of weixinmenu");
 
             }
         }

@@ -20,7 +20,7 @@ namespace Sellaro.WechatMP.Miniprgram.Business
         {
             // Reads the token through the explicit interface member, because no public AccessToken
             // property exists.
-            return $"/wxa/business/getuserphonenumber?access_token=" + ((IAppAccessTokenRequest)this).AccessToken;
+            return "/wxa/business/getuserphonenumber?access_token=" + ((IAppAccessTokenRequest)this).AccessToken;
         }
 
         /// <summary>
