@@ -23,8 +23,7 @@ namespace Sellaro.WechatMP.Miniprgram
         {
             // The response is returned without calling Validate, so callers must check ErrorCode
             // themselves.
-            var result = await _mpClient.Execute(request);
-            return result;
+            return await _mpClient.Execute(request);
         }
     }
 }

@@ -22,9 +22,9 @@ namespace Sellaro.WechatMP.Utility
             // reordering any part changes the signature.
             var src = $"appId={appId}&nonceStr={nonceStr}&package=prepay_id={prepayId}&signType=HMAC-SHA256&timeStamp={timeStamp}&key={payKey}";
 
-            var signValue = Sellaro.Utility.StringUtility.HmacSha256(src, payKey);
+            var signValue = StringUtility.HmacSha256(src, payKey);
 
-            var res = new
+            return new
             {
                 appId,
                 nonceStr,
@@ -33,7 +33,6 @@ namespace Sellaro.WechatMP.Utility
                 timeStamp = timeStamp.ToString(),
                 paySign = ByteArrayHelper.ToHexString(signValue).ToUpper()
             };
-            return res;
         }
     }
 }

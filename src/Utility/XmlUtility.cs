@@ -18,8 +18,7 @@ namespace Sellaro.WechatMP.Utility
         /// </summary>
         public static bool VerifySign(this XElement xml, string apiKey, string signType)
         {
-            var element = xml;
-            return SignAsWeixinPay(element, apiKey, signType).GetSign() == element.GetSign();
+            return SignAsWeixinPay(xml, apiKey, signType).GetSign() == xml.GetSign();
         }
 
         public static XElement SignAsWeixinPay(this XElement root, string key, string signType = "HMAC-SHA256")
