@@ -70,15 +70,15 @@ namespace Sellaro.WechatMP.MP.Menu
                 {
                     // Sub-buttons are read from sub_button.list. Each group is limited to 5 by
                     // WeixinMenuItem.
-                    var i = new WeixinMenuItem(jo["name"].ToString());
-                    var arr = jo["sub_button"]["list"] as JArray;
-                    foreach (var j in arr)
+                    var group = new WeixinMenuItem(jo["name"].ToString());
+                    var subButtons = jo["sub_button"]["list"] as JArray;
+                    foreach (var subButton in subButtons)
                     {
-                        var mj = (JObject)j;
-                        i.AddMenuItem(CreateMenuItem(mj["type"].ToString(), mj));
+                        var subJo = (JObject)subButton;
+                        group.AddMenuItem(CreateMenuItem(subJo["type"].ToString(), subJo));
                     }
 
-                    menu.AddMenuItem(i);
+                    menu.AddMenuItem(group);
                 }
 
             }

@@ -24,10 +24,10 @@ namespace Sellaro.WechatMP.MP.Menu
         [JsonProperty("pagepath")]
         public string PagePath { get; set; }
 
-        public WeixinMenuMiniProgram(string appId, string pathPath, string url, string text)
+        public WeixinMenuMiniProgram(string appId, string pagePath, string url, string text)
         {
             Url = url;
-            PagePath = pathPath;
+            PagePath = pagePath;
             AppId = appId;
             Text = text;
         }
